@@ -13,9 +13,7 @@ using SharpExModule.Types;
 
 using SharpExModule.Debug;
 
-using SharpExModule.Controls;
 
-using SharpExModule.Designer;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SharpExModule;
 using SharpExModule.Types;
-using SharpExModule.DeviceProtocol;
 
 namespace VelbeVex
 {
