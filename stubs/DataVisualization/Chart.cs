@@ -19,6 +19,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Chart : Control, ISupportInitialize
     {
         private readonly Timer _Refresh = new Timer { Interval = 500 };
+        private Control _Parent;
 
         public Chart()
         {
@@ -48,7 +49,30 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Graphics g = e.Graphics;
+            Draw(e.Graphics);
+        }
+
+        /// <summary>Mono's DrawToBitmap paints no child controls, so the chart paints itself on its parent
+        /// too (under its own window): a picture of the parent then holds the chart.</summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (_Parent != null) _Parent.Paint -= ParentPaint;
+            _Parent = Parent;
+            if (_Parent != null) _Parent.Paint += ParentPaint;
+        }
+
+        private void ParentPaint(object sender, PaintEventArgs e)
+        {
+            GraphicsState state = e.Graphics.Save();
+            e.Graphics.TranslateTransform(Left, Top);
+            e.Graphics.IntersectClip(ClientRectangle);
+            Draw(e.Graphics);
+            e.Graphics.Restore(state);
+        }
+
+        private void Draw(Graphics g)
+        {
             using (Brush back = new SolidBrush(BackColor)) g.FillRectangle(back, ClientRectangle);
             if (ChartAreas.Count == 0) return;
             ChartArea area = ChartAreas[0];
