@@ -51,7 +51,6 @@ namespace VelbeVex {
 				Controls.Add(_Boxes[i]);
 			}
 			btnOk.Top=btnCancel.Top=42+count*27;
-			ClientSize=new Size(224,btnOk.Bottom+12);
 		}
 
 		private void CorrdFormLoad(object sender, EventArgs e) {
@@ -116,6 +115,8 @@ namespace VelbeVex {
 			// CorrdForm
 			// 
 			this.AcceptButton = this.btnOk;
+			this.AutoSize = true;
+			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.White;
@@ -127,6 +128,7 @@ namespace VelbeVex {
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "CorrdForm";
+			this.Padding = new System.Windows.Forms.Padding(0, 0, 12, 12);
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

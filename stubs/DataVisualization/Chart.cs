@@ -85,7 +85,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Series[] shown = Series.Where(s => s.Enabled).ToArray();
             DataPoint[] all = shown.SelectMany(s => s.Points).Where(p => !p.IsEmpty).ToArray();
             double xMin = all.Length > 0 ? all.Min(p => p.XValue) : 0, xMax = all.Length > 0 ? all.Max(p => p.XValue) : 0;
-            if (xMax - xMin < 1e-9) { xMin -= 1 / 1440d; xMax += 1 / 1440d; }
+            if (xMax - xMin < 1e-9) xMax = xMin + 1 / 1440d;
             bool y2 = area.AxisY2.Enabled == AxisEnabled.True
                 || (area.AxisY2.Enabled == AxisEnabled.Auto && shown.Any(s => s.YAxisType == AxisType.Secondary));
             double[] yRange = area.AxisY.Range(shown.Where(s => s.YAxisType == AxisType.Primary));
