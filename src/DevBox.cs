@@ -1189,8 +1189,8 @@ namespace VelbeVex
                         this.Invoke(new Action(() =>
                         {
                             this._LoopStop = false;
-                            this.txbCurr.Text = row[3]; this.txbSvol.Text = row[4]; this.txbTime.Text = row[5];
                             this.cbxMode.SelectedIndex = row[2].ToInt32();
+                            this.txbCurr.Text = row[3]; this.txbSvol.Text = row[4]; this.txbTime.Text = row[5];
                             BtnContinueClick(this.btnContinue, null); Thread.Sleep(200);
                             BtnStartClick(this.btnStart, null);
                         }));

@@ -135,6 +135,7 @@ namespace VelbeVex.Tests
             using (form)
             {
                 Connect(box);
+                Get<ComboBox>(box, "cbxMode").SelectedIndex = 2;   // a CC step keeps its run time after another mode
                 Ui.Call(box, "SetDgvs", "1;恒流放;0;1.0;0.00;1;\n2;暂停;3;;;0;\n3;循环;4;;;2;\n");
                 Get<TabControl>(box, "tabControl1").SelectedIndex = 1;
                 Get<Button>(box, "btnLStart").PerformClick();
