@@ -10,7 +10,7 @@ line=$(mktemp -u /tmp/velbevex-line.XXXXXX)
 setsid "$top/stubs/tester/start.sh" "$line" --speed 10 --capacity 20 > "$out/tester.log" 2>&1 &
 tester=$!
 trap 'kill -- -$tester 2>/dev/null || true' EXIT
-for _ in $(seq 300); do [ -e "$line" ] && grep -q '^tester:' "$out/tester.log" && break; sleep 0.2; done
+for _ in $(seq 600); do [ -e "$line" ] && grep -q '^tester:' "$out/tester.log" && break; sleep 0.2; done
 export VELBEVEX_LINE=$line MONO_IOMAP=all LD_PRELOAD=$top/stubs/tester/bin/ptyshim.so
 cd "$out"
 screen=()

@@ -54,6 +54,7 @@ namespace VelbeVex.Tests
             try
             {
                 MainForm main = Start();
+                Assert.Equal("Battery Test System", main.Text);
                 Assert.Equal("&File", ((ToolStripMenuItem)Ui.Field(main, "mensFile")).Text);
                 Assert.Equal("Device 1", ((TabControl)Ui.Field(main, "tabDev")).TabPages[0].Text);
                 Ui.Answer(Ui.Message("OK"));

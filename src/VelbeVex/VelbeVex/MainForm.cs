@@ -33,8 +33,6 @@ namespace VelbeVex
 			// The InitializeComponent() call is required for Windows Forms designer support.
 			//
 			InitializeComponent();
-			this.Text=Utility.RLang(2,this.Text);
-			notifyIcon1.Text=this.Text;
 			notifyIcon1.Icon=this.Icon;    //图标
 			notifyIcon1.Visible=true;
 			menLangEn.Checked=Utility._Config.ReadBool("lang.en",false);
@@ -43,6 +41,8 @@ namespace VelbeVex
 				MenLangEnClick(menLangEn,null);
 			if(menLangCn.Checked)
 				MenLangCnClick(menLangCn,null);
+			this.Text=Utility.RLang(2,this.Text);
+			notifyIcon1.Text=this.Text;
 		}
 
 		protected override void WndProc(ref Message m)
