@@ -13,7 +13,7 @@ namespace VelbeVex.Tester
     {
         private static readonly object Lock = new object();
         private static FileStream _Out;
-        private static double _Speed = 1, _Capacity = 2, _Charge, _Ah, _Wh, _SetCur, _SetVol, _EndVal, _Elapsed;
+        private static double _Speed = 1, _Capacity = 2, _Charge, _Ah, _Wh, _SetCur, _SetVol, _EndVal, _Elapsed, _Cur, _Vol;
         private static byte _Prod = 10;
         private static int _Mode = -1;          // 0 CC discharge, 1 CV charge, 2 CV discharge
         private static bool _Running, _Connected, _Firmware;
@@ -57,8 +57,11 @@ namespace VelbeVex.Tester
         {
             while (buf.Count > 0)
             {
-                int len = buf[0] == 0xFA ? 10 : buf[0] == 0x23 && buf.Count > 1 ? ((buf[1] & 0x80) != 0 ? 138 : 10) : buf[0] == 0x23 ? 2 : 0;
-                if (len == 0) { buf.RemoveAt(0); continue; }
+                int len;
+                if (buf[0] == 0xFA) len = 10;
+                else if (buf[0] != 0x23) { buf.RemoveAt(0); continue; }
+                else if (buf.Count < 2) return;
+                else len = (buf[1] & 0x80) != 0 ? 138 : 10;   // data packets 23 86 …, others 23 06 …
                 if (buf.Count < len) return;
                 byte[] frame = buf.GetRange(0, len).ToArray();
                 if (frame[0] == 0xFA && frame[9] != 0xF8) { buf.RemoveAt(0); continue; }
@@ -158,8 +161,6 @@ namespace VelbeVex.Tester
         {
             return 3.0 + 1.2 * Math.Max(0, Math.Min(1, _Charge / _Capacity));
         }
-
-        private static double _Cur, _Vol;
 
         /// <summary>seconds of simulated time: current and voltage by mode, Ah and Wh summed, end conditions.</summary>
         private static void Step(double seconds)
