@@ -8,17 +8,15 @@ namespace VelbeVex {
 	/// </summary>
 	public class AboutForm : Form {
 
-		private static AboutForm _Box = null;
-
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Button btnOk;
 
 		public static void ShowBox() {
-			_Box=new AboutForm();
-			_Box.ShowDialog();
-			_Box.Dispose();
+			var box=new AboutForm();
+			box.ShowDialog();
+			box.Dispose();
 		}
 
 		public AboutForm() {

@@ -9,8 +9,6 @@ namespace VelbeVex {
 	/// </summary>
 	public class CorrdForm : Form {
 
-		private static CorrdForm _Box = null;
-
 		private readonly bool _IsOpenData;
 		private readonly string _Node;
 		private readonly TextBox[] _Boxes;
@@ -26,9 +24,9 @@ namespace VelbeVex {
 		private static readonly string[] _Defaults={"36","0","10","0","60","0.5","2"};
 
 		public static bool ShowBox(bool isOpenData) {
-			_Box=new CorrdForm(isOpenData);
-			var ret=_Box.ShowDialog()==DialogResult.OK;
-			_Box.Dispose();
+			var box=new CorrdForm(isOpenData);
+			var ret=box.ShowDialog()==DialogResult.OK;
+			box.Dispose();
 			return ret;
 		}
 

@@ -8,8 +8,6 @@ namespace VelbeVex {
 	/// </summary>
 	public class DisplayForm : Form {
 
-		private static DisplayForm _Box = null;
-
 		//键, 文字编号, 文字, 默认颜色 (与 DevBox.UpdateCfg 一致)
 		private static readonly string[] _Keys={"cl.back","cl.main","cl.xy","cl.time","cl.powe"};
 		private static readonly uint[] _Ids={152,153,154,155,156};
@@ -29,9 +27,9 @@ namespace VelbeVex {
 		private System.Windows.Forms.Button btnCancel;
 
 		public static bool ShowBox() {
-			_Box=new DisplayForm();
-			var ret=_Box.ShowDialog()==DialogResult.OK;
-			_Box.Dispose();
+			var box=new DisplayForm();
+			var ret=box.ShowDialog()==DialogResult.OK;
+			box.Dispose();
 			return ret;
 		}
 

@@ -10,7 +10,6 @@ namespace VelbeVex {
 	/// </summary>
 	public class SetForm : Form {
 
-		private static SetForm _Box = null;
 		private const int Rows = 10;
 
 		private readonly ComboBox[] _Modes=new ComboBox[Rows];
@@ -24,10 +23,10 @@ namespace VelbeVex {
 		/// 编辑步骤, 取消时返回原文本
 		/// </summary>
 		public static string ShowBox(string steps) {
-			_Box=new SetForm();
-			_Box.SetSteps(steps);
-			var ret=_Box.ShowDialog()==DialogResult.OK?_Box.GetSteps():steps;
-			_Box.Dispose();
+			var box=new SetForm();
+			box.SetSteps(steps);
+			var ret=box.ShowDialog()==DialogResult.OK?box.GetSteps():steps;
+			box.Dispose();
 			return ret;
 		}
 
