@@ -9,8 +9,7 @@ namespace VelbeVex {
 	/// </summary>
 	public class CorrdForm : Form {
 
-		private readonly bool _IsOpenData;
-		private readonly string _Node;
+		private readonly string _Node;	//null: 主曲线的默认节
 		private readonly TextBox[] _Boxes;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.CheckBox checkBox1;
@@ -31,7 +30,6 @@ namespace VelbeVex {
 		}
 
 		public CorrdForm(bool isOpenData) {
-			_IsOpenData=isOpenData;
 			_Node=isOpenData?"OpenData":null;
 			InitializeComponent();
 			Text=Utility.RLang(140,Text);
@@ -59,7 +57,7 @@ namespace VelbeVex {
 		}
 
 		private void BtnOkClick(object sender, EventArgs e) {
-			if (!_IsOpenData) Utility._Config.WriteBool("cs.auto",checkBox1.Checked);
+			if (_Node==null) Utility._Config.WriteBool("cs.auto",checkBox1.Checked);
 			for (int i=0;i<_Boxes.Length;i++) {
 				Utility._Config.WriteText(_Keys[i],_Boxes[i].Text.Length>0?_Boxes[i].Text:_Defaults[i],_Node);
 			}
