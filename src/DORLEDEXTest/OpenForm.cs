@@ -262,7 +262,7 @@ namespace VelbeVex
                 {
                     if (!isOpen)
                     {
-                        string[] ary = item.Split(':');
+                        string[] ary = item.Split(new[] { ':' }, 2);
                         if (ary.Length < 2)
                         {
                             continue;
