@@ -122,9 +122,10 @@ namespace VelbeVex.Tests
                     Chart chart = (Chart)Ui.Field(open, "chart1");
                     Assert.Equal(data, chart.Series[0].Points.Count);
                     Assert.Equal(2.0, chart.Series[1].Points.Max(p => p.YValues[0]), 6);
-                    Assert.Equal("YPSDZ-0550", ((DataGridView)Ui.Field(open, "dgv")).Rows[0].Cells[0].Value);
+                    DataGridViewCellCollection cells = ((DataGridView)Ui.Field(open, "dgv")).Rows[0].Cells;
+                    Assert.Equal("YPSDZ-0550", cells[0].Value);
                     string time = File.ReadAllLines(saved, System.Text.Encoding.Unicode)[7];
-                    Assert.Equal(time.Substring(time.IndexOf(':') + 1).Trim(), ((DataGridView)Ui.Field(open, "dgv")).Rows[0].Cells[6].Value);
+                    Assert.Equal(time.Substring(time.IndexOf(':') + 1).Trim(), cells[6].Value);
                 }
             }
         }
