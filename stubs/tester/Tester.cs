@@ -78,9 +78,7 @@ namespace VelbeVex.Tester
 
         private static void Command(byte[] f)
         {
-            int sum = 0;
-            for (int i = 1; i < 8; i++) sum += f[i];
-            if (f[8] != sum % 240)
+            if (f[8] != Check(f, 8))
             {
                 // not a command of Battery: the firmware update request carries PackInfo's own check byte
                 int x = 0;
@@ -127,6 +125,14 @@ namespace VelbeVex.Tester
             byte[] answer = f[2] == 0xA0 ? new byte[] { 0x23, status, f[2], 0, 0, 0x24, 0 } : new byte[] { 0x23, status, f[2], 0x24, 0 };
             answer[answer.Length - 1] = SumVal(answer, answer.Length - 1);
             Write(answer);
+        }
+
+        /// <summary>The check byte of commands and frames: the sum of the bytes from 1 to end, mod 240.</summary>
+        private static byte Check(byte[] f, int end)
+        {
+            int sum = 0;
+            for (int i = 1; i < end; i++) sum += f[i];
+            return (byte)(sum % 240);
         }
 
         /// <summary>Utility.SumVal: the two's complement of the sum of the first count bytes.</summary>
@@ -208,9 +214,7 @@ namespace VelbeVex.Tester
                 f[3 + i * 2] = (byte)(v % 240);
             }
             f[16] = (byte)((fine ? 0x20 : 0x00) | _Prod);
-            int sum = 0;
-            for (int i = 1; i < 17; i++) sum += f[i];
-            f[17] = (byte)(sum % 240);
+            f[17] = Check(f, 17);
             f[18] = 0xF8;
             return f;
         }
