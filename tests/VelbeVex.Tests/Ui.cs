@@ -105,8 +105,9 @@ namespace VelbeVex.Tests
         public static object Field(object target, string name)
         {
             Type type = target.GetType();
-            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) type = type.BaseType;
-            return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+            FieldInfo field;
+            while ((field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)) == null) type = type.BaseType;
+            return field.GetValue(target);
         }
 
         public static object Call(object target, string name, params object[] args)
