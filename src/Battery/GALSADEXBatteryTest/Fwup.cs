@@ -105,6 +105,7 @@ namespace VelbeVex
                     {
                         err = null; break;
                     }
+                    err = Utility.RLang(1016, "设备返回数据,状态位异常!");
                 }
                 if (err != null)
                     throw new Exception(err);                
@@ -131,6 +132,7 @@ namespace VelbeVex
                     {
                         err = null; break;
                     }
+                    err = Utility.RLang(1016, "设备返回数据,状态位异常!");
                 }
                 if (err != null)
                     throw new Exception(err);
