@@ -841,13 +841,15 @@ namespace VelbeVex
                         if (this._isRuning != isRun)
                             this.cbxMode.SelectedIndex = (data.Model == 10 ? 0 : (data.Model == 11 ? 2 : 1));
                         else
-                            this.cbxMode.SelectedIndex = data.Model;
+                            this.cbxMode.SelectedIndex = (data.Model % 10 == 0 ? 0 : (data.Model % 10 == 1 ? 2 : 1));
                         if (data.Model == 0 || data.Model == 10)
                             this.cbxMode.SelectedIndex = 0;
                         else if (data.Model == 1 || data.Model == 11)
                             this.cbxMode.SelectedIndex = 2;
                         else if (data.Model == 2 || data.Model == 12)
                             this.cbxMode.SelectedIndex = 1;
+                        this.txbTime.KeyPress -= Ex_Form.TextBox_KeyPress_UInt;
+                        this.txbTime.KeyPress -= Ex_Form.TextBox_KeyPress_Double;
                         if (this.cbxMode.SelectedIndex == 0)
                         {
                             this.txbTime.MaxLength = 3;

@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -23,6 +25,14 @@ namespace VelbeVex.Tests
             Get<Button>(box, "btnConnect").PerformClick();
             // the first reading sets the mode and values from the tester
             Assert.True(Ui.Pump(() => (int)Ui.Field(box, "UpdateDataCnt") == 999, 10));
+        }
+
+        /// <summary>How many KeyPress filters the text box has.</summary>
+        private static int KeyFilters(TextBox box)
+        {
+            object key = typeof(Control).GetField("KeyPressEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box, null);
+            return events[key] == null ? 0 : events[key].GetInvocationList().Length;
         }
 
         [Fact]
@@ -70,6 +80,7 @@ namespace VelbeVex.Tests
                 Chart chart = Get<Chart>(box, "chart1");
                 Get<Button>(box, "btnMonitor").PerformClick();
                 Assert.True(Ui.Pump(() => chart.Series[0].Points.Count >= 2, 10));
+                Assert.Equal(1, KeyFilters(Get<TextBox>(box, "txbTime")));   // the mode set from the tester filters its keys once
 
                 Get<Button>(box, "btnConnect").PerformClick();
                 Assert.Equal("连接", Get<Button>(box, "btnConnect").Text);
@@ -92,12 +103,17 @@ namespace VelbeVex.Tests
                 Get<ComboBox>(box, "cbxMode").SelectedIndex = 0;
                 Get<TextBox>(box, "txbCurr").Text = "1.0";
                 Get<TextBox>(box, "txbSvol").Text = "0.00";
-                Get<TextBox>(box, "txbTime").Text = "1";        // one minute
+                Get<TextBox>(box, "txbTime").Text = "2";        // two minutes
                 Get<Button>(box, "btnStart").PerformClick();
                 Assert.True(Ui.Pump(() => Get<Label>(box, "labCurr").Text == "01.00", 10));
                 Get<TextBox>(box, "txbCurr").Text = "2.0";
                 Get<Button>(box, "btnAdjust").PerformClick();
                 Assert.True(Ui.Pump(() => Get<Label>(box, "labCurr").Text == "02.00", 10));
+                // a version frame in the run: the next reading sets the mode and values from the tester again
+                Get<TextBox>(box, "txbCurr").Text = "5";
+                Ui.Call(Ui.Field(box, "_Batester"), "Send", (byte)0x01, 0.0, 0.0, 0.0);
+                Assert.True(Ui.Pump(() => Get<TextBox>(box, "txbCurr").Text == "2.0", 10));
+                Assert.Equal(0, Get<ComboBox>(box, "cbxMode").SelectedIndex);
                 Assert.True(Ui.Pump(() => Get<Button>(box, "btnStart").Enabled, 40));
                 Assert.True(Get<Chart>(box, "chart1").Series[0].Points.Count >= 3);
 
