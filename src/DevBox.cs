@@ -292,7 +292,8 @@ namespace VelbeVex
                     {
                         this.panel1.DrawToBitmap(bmp, panel1.ClientRectangle);
                     }
-                    using (FileStream fs = File.Create(filename)) bmp.Save(fs, System.Drawing.Imaging.ImageFormat.Png); //经托管文件流保存, 路径可由 MONO_IOMAP 映射
+                    using (FileStream fs = File.Create(filename)) bmp.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg); //经托管文件流保存, 路径可由 MONO_IOMAP 映射
+                    bmp.Dispose();
                     using (StreamWriter sw = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log.txt"), true))
                     { sw.WriteLine(DateTime.Now+ " save:" + filename); }
                 }

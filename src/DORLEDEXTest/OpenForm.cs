@@ -326,7 +326,8 @@ namespace VelbeVex
                     {
                         panel1.DrawToBitmap(bitmap, panel1.ClientRectangle);
                     }
-                    bitmap.Save(_FileName);
+                    bitmap.Save(_FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    bitmap.Dispose();
                 }
                 catch (Exception ex)
                 {
