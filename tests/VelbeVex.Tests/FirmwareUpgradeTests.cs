@@ -111,6 +111,8 @@ namespace VelbeVex.Tests
                 finally
                 {
                     tester.Kill();
+                    File.Delete(line);
+                    File.Delete(line + ".far");
                 }
                 Assert.Equal(new[] { "设备返回数据,状态位异常!" }, messages);
             }
