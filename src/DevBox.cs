@@ -842,7 +842,7 @@ namespace VelbeVex
                         if (this._isRuning != isRun)
                             this.cbxMode.SelectedIndex = (data.Model == 10 ? 0 : (data.Model == 11 ? 2 : 1));
                         else
-                            this.cbxMode.SelectedIndex = (data.Model % 10 == 0 ? 0 : (data.Model % 10 == 1 ? 2 : 1));
+                            this.cbxMode.SelectedIndex = data.Model % 10;
                         if (data.Model == 0 || data.Model == 10)
                             this.cbxMode.SelectedIndex = 0;
                         else if (data.Model == 1 || data.Model == 11)
