@@ -248,6 +248,7 @@ namespace VelbeVex
         {
             try
             {
+                if (this.InvokeRequired) { this.Invoke(new Action(() => SetDgv(col, value))); return; } //串口线程经 Invoke 更新表格
                 this.dgv.Rows[0].Cells[col].Value = value;
             }
             catch (Exception)
