@@ -323,7 +323,7 @@ namespace VelbeVex
                 this.chart1.ChartAreas[0].AxisX.IsMarginVisible = true;
                 this.chart1.Series[0].Points.AddXY(System.DateTime.Now.ToOADate(), 0);
                 UpdateChartInterval(0d, 0d);
-                _Data.Clear();
+                lock (_Data) _Data.Clear();
                 _OneAdd = true;
             }
             catch (Exception) { }
@@ -391,6 +391,7 @@ namespace VelbeVex
                 sw.WriteLine("------------------------------------------");
                 sw.WriteLine("Time(S)\tCurr(A)\tVol(V)");
                 DateTime sdt = _Data[0].time;
+                lock (_Data)
                 for (int i = 0; i < _Data.Count; i++)
                 {
                     int times = (int)Math.Round((_Data[i].time - sdt).TotalSeconds, 0);
@@ -614,7 +615,7 @@ namespace VelbeVex
             this.txbCurr.Focus(); this.txbSvol.Focus(); this.txbTime.Focus(); this.btnStart.Focus();
             if (_Prod == 11 && this.cbxMode.SelectedIndex == 2) return;
             ClearChart();
-            this._Data.Clear();
+            lock (this._Data) this._Data.Clear();
             stop_Count = 0;
             _isRuning = 0;
             Utility.ShowTips(null);
@@ -937,7 +938,7 @@ namespace VelbeVex
 
                 if (isRun == 1 || _Monitoring)
                 {
-                    _Data.Add(data);
+                    lock (_Data) _Data.Add(data);
                     AddData(data.Vol, data.Cur);
                     _mAh = Math.Round(data.Ah, 2);
                     _mWh = Math.Round(data.Wh, 2);
