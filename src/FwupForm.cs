@@ -63,12 +63,12 @@ namespace VelbeVex
                 pbar.Maximum = _info.cmds.Count + 3;
                 string err = null;
                 byte[] ret = null;
-                byte[] uok = { 0xFA, 0xAA, 0x55, 0xF0, 0x91, 0x00, 0x00, 0x00, 0x9E, 0xF8 };
-                for (int xxx = 0; xxx < 4; xxx++)
+                byte[] updateOk = { 0xFA, 0xAA, 0x55, 0xF0, 0x91, 0x00, 0x00, 0x00, 0x9E, 0xF8 };
+                for (int attempt = 0; attempt < 4; attempt++)
                 {
                     ret = _Dev.WriteAndRead(_info.ToUpdateReq(), 10, 2000);
                     Utility.WritePortLog(_Dev.DevId, ret, true);
-                    if (Ex_Byte.ByteArrayIsEqual(ret, uok))
+                    if (Ex_Byte.ByteArrayIsEqual(ret, updateOk))
                     {
                         err = null; break;
                     }
@@ -84,7 +84,7 @@ namespace VelbeVex
                 }
                 if (err != null)
                     throw new Exception(err);
-                for (int xxx = 0; xxx < 4; xxx++)
+                for (int attempt = 0; attempt < 4; attempt++)
                 {
                     ret = _Dev.WriteAndRead(_info.ToStartUp(), 7, 2000);
                     Utility.WritePortLog(_Dev.DevId, ret, true);
@@ -111,7 +111,7 @@ namespace VelbeVex
                     throw new Exception(err);                
                 pbar.Value = pbar.Value + 1;
 
-                for (int xxx = 0; xxx < 4; xxx++)
+                for (int attempt = 0; attempt < 4; attempt++)
                 {
                     ret = _Dev.WriteAndRead(_info.ToClearfs(), 5, 5000);
                     Utility.WritePortLog(_Dev.DevId, ret, true);
@@ -139,12 +139,12 @@ namespace VelbeVex
                 
                 pbar.Value = pbar.Value + 1;
 
-                for (ushort ii = 0; ii < _info.cmds.Count; ii++)
+                for (ushort packet = 0; packet < _info.cmds.Count; packet++)
                 {
                     err = null;
-                    for (int xxx = 0; xxx < 4; xxx++)
+                    for (int attempt = 0; attempt < 4; attempt++)
                     {
-                        ret = _Dev.WriteAndRead(_info.cmds[ii], 5, 2000);
+                        ret = _Dev.WriteAndRead(_info.cmds[packet], 5, 2000);
                         Utility.WritePortLog(_Dev.DevId, ret, true);
                         if (ret.Length != 5)
                         {
