@@ -137,27 +137,27 @@ namespace VelbeVex {
 
 					if (cmd.Count-8<0x80) {
 
-						string ff="";
+						string padding="";
 
 						byte len=CHexadecimal.HexToByteArray(str.Substring(1,2))[0];
 
-						int nc=GetNextCount(rows,i,addlow);
+						int nextCount=GetNextCount(rows,i,addlow);
 
 
 
-						if (nc<1|nc>0x80) nc=0x10;
+						if (nextCount<1|nextCount>0x80) nextCount=0x10;
 
 
 
-						for (int ii=0;ii<nc-len;ii++){
+						for (int ii=0;ii<nextCount-len;ii++){
 
-							ff+="FF";
+							padding+="FF";
 
 						}
 
 
 
-						cmd.AddRange(CHexadecimal.HexToByteArray(str.Substring(9,len*2)+ff));
+						cmd.AddRange(CHexadecimal.HexToByteArray(str.Substring(9,len*2)+padding));
 
 					}
 
@@ -251,8 +251,6 @@ namespace VelbeVex {
 		private ushort ConverVal(ushort value) {
 
 			//拆分
-
-			byte[] vmod=CByte.ToBytes(value);
 
 			var m=double2ushort(value/0xF0);
 

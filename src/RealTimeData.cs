@@ -99,9 +99,7 @@ namespace VelbeVex {
 
 			byte[] values=CByte.ToBytes(value);
 
-			var m=double2ushort(value-values[0]*16);
-
-			return double2ushort(m);
+			return double2ushort(value-values[0]*16);
 
 		}
 

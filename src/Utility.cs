@@ -114,11 +114,11 @@ namespace VelbeVex
 
 			if (msg.Length<1) return;
 
-			string path1=_AppPath+"Debug.log";
+			string path=_AppPath+"Debug.log";
 
-			string msg2="[DEV"+devid+"] "+ (isRx?"[RX] ":"[TX] ")+ CHexadecimal.FormatHexText(CHexadecimal.byteArrayToHex(msg)," ");
+			string line="[DEV"+devid+"] "+ (isRx?"[RX] ":"[TX] ")+ CHexadecimal.FormatHexText(CHexadecimal.byteArrayToHex(msg)," ");
 
-			SharpExModule.FileEx.EasyWriteLog(path1,msg2,"yyyy-MM-dd HH:mm:ss.fff");
+			SharpExModule.FileEx.EasyWriteLog(path,line,"yyyy-MM-dd HH:mm:ss.fff");
 
 		}
 
