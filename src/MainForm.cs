@@ -174,11 +174,10 @@ namespace VelbeVex
 		private void MenCharttitleClick(object sender,EventArgs e)
 		{
 			DevBox box=_DevBox[tabDev.SelectedIndex];
-			int type=0;
 			string title=Utility.RLang(1002,"请输入新的标题");
 			string ok=Utility.RLang(1003,"确定");
 			string cancel=Utility.RLang(1004,"取消");
-			box.ChartTitle=SharpExModule.InputDialog.ShowInputDialog((SharpExModule.InputDialog.InputTypes)type,title,_DevBox[tabDev.SelectedIndex].ChartTitle,"",ok,cancel);
+			box.ChartTitle=SharpExModule.InputDialog.ShowInputDialog(default(SharpExModule.InputDialog.InputTypes),title,box.ChartTitle,"",ok,cancel);
 		}
 
 		/// <summary>

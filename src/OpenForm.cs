@@ -41,7 +41,7 @@ namespace VelbeVex
             menCurr.Checked = Utility._Config.ReadBool("cs.dcurr", menCurr.Checked, _Node);
             menTag.Checked = Utility._Config.ReadBool("cs.tag", menTag.Checked, _Node);
             MenTagClick(menTag, null);
-            MenCurrClick(menTag, null);
+            MenCurrClick(menCurr, null);
         }
 
         void InitalDgv()
@@ -61,7 +61,7 @@ namespace VelbeVex
         void ResetDgvWidth()
         {
             int w = dgv.Width - 80 - 45 - 45;
-            int m = (int)((w) * 0.32);
+            int m = (int)(w * 0.32);
             int m2 = (w - m) / 5;
             int[] ws = new int[] { 80, m, m2, m2, m2, m2, m2, 45, 45 };
             for (int i = 0; i < dgv.Columns.Count; i++)
@@ -242,8 +242,8 @@ namespace VelbeVex
         /// <summary>打开数据</summary>
         void MenOpendtClick(object sender, EventArgs e)
         {
-            string fn = FileEx.ShowSelectFileDialog(Utility.RLang(107, "分隔符文件") + "(*.csv)|*.csv");
-            if (string.IsNullOrEmpty(fn))
+            string filename = FileEx.ShowSelectFileDialog(Utility.RLang(107, "分隔符文件") + "(*.csv)|*.csv");
+            if (string.IsNullOrEmpty(filename))
             {
                 return;
             }
@@ -251,7 +251,7 @@ namespace VelbeVex
             MenClearClick(menClear, null);
             DateTime st = Convert.ToDateTime("2023-01-01 00:00:00");
             int row = -1;
-            foreach (var item in File.ReadAllLines(fn, Encoding.Unicode))
+            foreach (var item in File.ReadAllLines(filename, Encoding.Unicode))
             {
                 row++;
                 if (!isOpen && item.IndexOf("Time(S)\tCurr(A)\tVol(V)") > -1)
@@ -312,8 +312,8 @@ namespace VelbeVex
 
         void SaveLine(bool isLine = true)
         {
-            string _FileName = FileEx.ShowSaveFileDialog(Utility.RLang(105, "图像文件") + "(*.jpg)|*.jpg", "jpg");
-            if (!string.IsNullOrEmpty(_FileName))
+            string filename = FileEx.ShowSaveFileDialog(Utility.RLang(105, "图像文件") + "(*.jpg)|*.jpg", "jpg");
+            if (!string.IsNullOrEmpty(filename))
             {
                 try
                 {
@@ -326,7 +326,7 @@ namespace VelbeVex
                     {
                         panel1.DrawToBitmap(bitmap, panel1.ClientRectangle);
                     }
-                    bitmap.Save(_FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    bitmap.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
                     bitmap.Dispose();
                 }
                 catch (Exception ex)
