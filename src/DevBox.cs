@@ -39,14 +39,14 @@ namespace VelbeVex
         private double _mWh;
         private double _TotalTime;//上电时已经运行时长
         private DateTime _StartTime = DateTime.Now;
-        private double _MaxVol, _MinVal, _MaxCurr, _MinCurr;
+        private double _MaxVol, _MinVol, _MaxCurr, _MinCurr;
         private DateTime _lastData = DateTime.Now.AddDays(-1);
         private readonly Battery _Batester;
         private readonly List<RealTimeData> _Data = new List<RealTimeData>();
         private DateTime _StopTime = DateTime.Now.AddDays(-1);
         private string title = "";
         private DateTime _SaveInter = DateTime.Now.AddDays(-1);
-        private int stop_Count;
+        private int _StopCount;
         #endregion
 
         #region 构造函数/事件
@@ -261,7 +261,7 @@ namespace VelbeVex
         }
         #endregion
 
-        #region 公开方向
+        #region 公开方法
 
         public void RefreshUSB(bool isAdd = true)
         {
@@ -298,12 +298,12 @@ namespace VelbeVex
                     using (StreamWriter sw = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log.txt"), true))
                     { sw.WriteLine(DateTime.Now+ " save:" + filename); }
                 }
-                catch (Exception ee1)
+                catch (Exception ex)
                 {
                     using (StreamWriter sw = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log.txt"), true))
-                    { sw.WriteLine(DateTime.Now + " e2:" + ee1.ToString()); }
+                    { sw.WriteLine(DateTime.Now + " e2:" + ex.ToString()); }
                     if (Ex_String.IsNullOrEmpty(dir))
-                        Ex_Form.MsgError(ee1.Message, "提示");
+                        Ex_Form.MsgError(ex.Message, "提示");
                 }
             }
             else
@@ -476,7 +476,7 @@ namespace VelbeVex
                 this.chart1.ChartAreas[0].AxisX.LineColor;
 
             bool auto = Utility._Config.ReadBool("cs.auto", true);
-            _MinVal = auto ? 0 : Utility._Config.ReadInt("Voll", 0);
+            _MinVol = auto ? 0 : Utility._Config.ReadInt("Voll", 0);
             _MaxVol = auto ? 1 : Utility._Config.ReadInt("Volh", 36);
             _MinCurr = auto ? 0 : Utility._Config.ReadInt("Currl", 0);
             _MaxCurr = auto ? 4 : Utility._Config.ReadInt("Currh", 10);
@@ -496,8 +496,8 @@ namespace VelbeVex
         {
             if (Utility._Config.ReadBool("cs.auto", true) |  isOne)
             {
-                if (val < _MinVal)
-                    _MinVal = val - 1;
+                if (val < _MinVol)
+                    _MinVol = val - 1;
                 if (val > _MaxVol)
                     _MaxVol = val + 1;
                 if (curr < _MinCurr)
@@ -506,8 +506,8 @@ namespace VelbeVex
                     _MaxCurr = curr + 1;
             }
 
-            if (this.chart1.ChartAreas[0].AxisY.Minimum != _MinVal)
-                this.chart1.ChartAreas[0].AxisY.Minimum = _MinVal;
+            if (this.chart1.ChartAreas[0].AxisY.Minimum != _MinVol)
+                this.chart1.ChartAreas[0].AxisY.Minimum = _MinVol;
             if (this.chart1.ChartAreas[0].AxisY.Maximum != _MaxVol)
                 this.chart1.ChartAreas[0].AxisY.Maximum = _MaxVol;
             if (this.chart1.ChartAreas[0].AxisY2.Minimum != _MinCurr)
@@ -549,13 +549,13 @@ namespace VelbeVex
             this._isUsb = false;
             if (btnConnect.Text == Utility.RLang(101, "断开"))
             {
-                bool isFund = false;
+                bool isFound = false;
                 foreach (string com in SerialPort.GetPortNames())
                 {
-                    isFund = com == cbxProt.Text;
-                    if (isFund) { break; }
+                    isFound = com == cbxProt.Text;
+                    if (isFound) { break; }
                 }
-                if (!isFund)
+                if (!isFound)
                 {
                     Utility.ShowTips(Utility.RLang(1010, this.Parent.Text + " : 连接已被拔出"));
                     BtnConnectClick(btnConnect, null);
@@ -616,7 +616,7 @@ namespace VelbeVex
             if (_Prod == 11 && this.cbxMode.SelectedIndex == 2) return;
             ClearChart();
             lock (this._Data) this._Data.Clear();
-            stop_Count = 0;
+            _StopCount = 0;
             _isRuning = 0;
             Utility.ShowTips(null);
             _StartTime = DateTime.Now.AddSeconds(_TotalTime);
@@ -626,7 +626,7 @@ namespace VelbeVex
             //设置主场景
             this.cbxMode.Enabled = this.btnMonitor.Enabled =
                 this.btnContinue.Enabled = this.btnStart.Enabled = false;
-            this.btnAdjust.Enabled = cbxMode.SelectedIndex == 0 ? true : false;
+            this.btnAdjust.Enabled = cbxMode.SelectedIndex == 0;
             this.btnStop.Enabled = true;
         }
         /// <summary>
@@ -675,7 +675,7 @@ namespace VelbeVex
             this.btnContinue.Enabled = this.btnStart.Enabled = true;
             this.btnAdjust.Enabled = this.btnStop.Enabled = false;
             Thread.Sleep(500); _isRuning = 0;
-            _TotalTime = ("-" + (DateTime.Now - _StartTime).TotalSeconds).ToDouble();
+            _TotalTime = -(DateTime.Now - _StartTime).TotalSeconds;
 
             if (Utility._Config.ReadBool("sf.tips", true) && !_OneCon)
                 Utility.ShowTips(this.Parent.Text + " : 测试停止", 2, e != null);
@@ -695,29 +695,28 @@ namespace VelbeVex
                     string dir = Utility._AppPath + "Data\\";
                     if (!Directory.Exists(dir))
                         Directory.CreateDirectory(dir);
-                    string tbox = string.Format("{0}", (Parent as TabPage).Text);
-                    string share=  dir + tbox + "\\";
-                    if (!Directory.Exists(share))
-                        Directory.CreateDirectory(share);
+                    string folder = dir + (Parent as TabPage).Text + "\\";
+                    if (!Directory.Exists(folder))
+                        Directory.CreateDirectory(folder);
                     string mins = DateTime.Now.ToString("yyyyMMddHHmm");
                     if (!Ex_String.IsNullOrEmpty(_StepDir))
                     {
-                        share = share + _StepDir + "CYCLE\\";
+                        folder = folder + _StepDir + "CYCLE\\";
                     }else
-                        share = share + mins + "\\";
-                    if (!Directory.Exists(share))
-                        Directory.CreateDirectory(share);
+                        folder = folder + mins + "\\";
+                    if (!Directory.Exists(folder))
+                        Directory.CreateDirectory(folder);
                     string secd = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    SaveLine(false, share + secd + "_" + (_Lptest ? "_" + this._CurrStep: "") + ".jpg");
-                    string fileName = share + secd + (_Lptest ? "_" + this._CurrStep : "") + "." + Utility._Config.ReadText("sf.formt", "csv");
+                    SaveLine(false, folder + secd + "_" + (_Lptest ? "_" + this._CurrStep: "") + ".jpg");
+                    string fileName = folder + secd + (_Lptest ? "_" + this._CurrStep : "") + "." + Utility._Config.ReadText("sf.formt", "csv");
                     SaveData(fileName);
                     _SaveInter = DateTime.Now;
                 }
             }
-            catch (Exception ee1)
+            catch (Exception ex)
             {
                 using (StreamWriter sw = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log.txt"), true))
-                { sw.WriteLine(DateTime.Now + " e1:" + ee1.ToString()); }
+                { sw.WriteLine(DateTime.Now + " e1:" + ex.ToString()); }
             }
         }
         /// <summary>
@@ -822,7 +821,7 @@ namespace VelbeVex
             if (data.Model != 100) return;
             UpdateDataCnt = 0;
             _Version = "V" + data.SetCur.ToString("0.00");
-            _TotalTime = ("-" + data.TotalTime).ToDouble();
+            _TotalTime = -data.TotalTime;
             _StartTime = DateTime.Now.AddSeconds(_TotalTime);
             TimeSpan ts = DateTime.Now - _StartTime;
             _mAh = Math.Round(data.Ah, 2);
@@ -903,14 +902,14 @@ namespace VelbeVex
                 {
                     if (isRun == 1)
                     {
-                        stop_Count = 0;
+                        _StopCount = 0;
                         //开始运行时更新
                         this.Invoke(new Action(() =>
                         {
                             this.cbxMode.SelectedIndex = (data.Model == 10 ? 0 : (data.Model == 11 ? 2 : 1));
                             this.cbxMode.Enabled = this.btnMonitor.Enabled =
                                 this.btnContinue.Enabled = this.btnStart.Enabled = false;
-                            this.btnAdjust.Enabled = cbxMode.SelectedIndex == 0 ? true : false;
+                            this.btnAdjust.Enabled = cbxMode.SelectedIndex == 0;
                             this.txbCurr.Text = data.SetCur.ToString("0.0");
                             this.txbSvol.Text = data.SetVol.ToString("0.00");
                             this.btnStop.Enabled = true;
@@ -918,17 +917,17 @@ namespace VelbeVex
                     }
                     else
                     {
-                        if (stop_Count != 999) stop_Count++;
+                        if (_StopCount != 999) _StopCount++;
                         _OneCon = false;
                     }
                 }
-                if (isRun == 2 && stop_Count != 999)
+                if (isRun == 2 && _StopCount != 999)
                 {
-                    stop_Count++;
-                    if (stop_Count >= 5)
+                    _StopCount++;
+                    if (_StopCount >= 5)
                     {
                         //预设模式停止
-                        stop_Count = 999;
+                        _StopCount = 999;
                         this._StopTime = DateTime.Now;
                         this.Invoke(new Action(() => { this.BtnStopClick(this.btnStop, null); }));//会造成死锁如果不是在这里调用
                         _OneCon = false;
@@ -1045,17 +1044,17 @@ namespace VelbeVex
         }
         private string GetDgvs()
         {
-            bool iswhere = false;
+            bool pastLoopEnd = false;
             string res = "";
             for (int r = 0; r < dgvSt.Rows.Count; r++)
             {
                 string row = "";
                 for (int i = 0; i < dgvSt.Columns.Count; i++)
                 {
-                    row += (iswhere && i != 0 ? "" : dgvSt.Rows[r].Cells[i].Value) + ";"; //开始进行环形测试了
+                    row += (pastLoopEnd && i != 0 ? "" : dgvSt.Rows[r].Cells[i].Value) + ";"; //开始进行环形测试了
                 }
                 res += row + "\n";
-                iswhere = iswhere ? iswhere : dgvSt.Rows[r].Cells[2].Value.ToString() == "4";
+                pastLoopEnd = pastLoopEnd || dgvSt.Rows[r].Cells[2].Value.ToString() == "4";
             }
             return res;
         }
@@ -1063,8 +1062,7 @@ namespace VelbeVex
         {
             string filename = FileEx.ShowSelectFileDialog(Utility.RLang(192, "步骤文件") + "(*.setp)|*.setp");
             if (string.IsNullOrEmpty(filename)) return;
-            string gh = File.ReadAllText(filename);
-            SetDgvs(gh);
+            SetDgvs(File.ReadAllText(filename));
         }
         private void BtnLsaClick(object sender, EventArgs e)
         {
